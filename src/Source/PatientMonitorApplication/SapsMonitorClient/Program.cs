@@ -23,7 +23,7 @@ namespace SapsClient
       }
       catch (System.Configuration.ConfigurationErrorsException e)
       {
-        string filename = ((System.Configuration.ConfigurationErrorsException)e.InnerException).Filename;
+        string filename = ((e.InnerException as System.Configuration.ConfigurationErrorsException) ?? e).Filename;
         File.Delete(filename);
         Application.Restart();
         return;

@@ -55,6 +55,22 @@ namespace SapsClient
     private ContextMenuStrip contextMenuStrip1;
     private ToolStripMenuItem exitToolStripMenuItem1;
 
+    public SapsMonitorClientMainForm()
+    {
+      allAppSettings = ConfigurationManager.AppSettings;
+      splashDisplayTime = int.Parse(allAppSettings["splashDisplayTime"]);
+      splash = new Splash();
+      splashTimer = new System.Timers.Timer(splashDisplayTime);
+      splashTimer.Elapsed += new System.Timers.ElapsedEventHandler(splashTimer_Elapsed);
+      splashTimer.Enabled = true;
+      InitializeComponent();
+      this.Icon = Resources.PM;
+      mfcPatientMonitorControl = new LaerdalUserControls.MFCPatientMonitorControl();
+      mfcPatientMonitorControl.Dock = DockStyle.Fill;
+      monitorPanel.Controls.Add(mfcPatientMonitorControl);
+      monitorClientLoginManager = new MonitorClientLoginManager(this);
+      monitorClientLoginManager.ConnectionObtained += new Action<INetClient>(ConnectionObtained);
+    }
 
     private void splashTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
@@ -183,6 +199,7 @@ namespace SapsClient
       toolStripMenuItem.Name = control.Name;
       toolStripMenuItem.Text = control.DisplayName;
       toolStripMenuItem.Click += new EventHandler(undockedControlForm.BringToFront);
+      viewToolStripMenuItem.DropDownItems.Add(toolStripMenuItem);
     }
 
 
@@ -324,7 +341,7 @@ namespace SapsClient
 
     private string GetVersionAndBuildInfoFromFile()
     {
-      string myPath = Application.StartupPath + "\\ver.txt";
+      string myPath = Path.Combine(Application.StartupPath, "ver.txt");
       if (File.Exists(myPath))
       {
         try
