@@ -68,7 +68,7 @@ namespace LaerdalUserControls
     {
       FormBorderStyle = FormBorderStyle.None;
       Show();
-      Refresh();
+      Application.DoEvents();
     }
 
     public void CloseSplash()
@@ -81,7 +81,7 @@ namespace LaerdalUserControls
   {
     public AboutDialog(string product, string version, string machineId, string licenseInfo, DateTime buildDate)
       : base("About " + product, product + Environment.NewLine + version + Environment.NewLine + "Machine ID: " + machineId +
-             Environment.NewLine + "License: " + licenseInfo + Environment.NewLine + "Build date: " + buildDate.ToString("yyyy-MM-dd HH:mm"))
+             Environment.NewLine + "License: " + licenseInfo + Environment.NewLine + "Build date: " + buildDate.ToLongDateString())
     {
       addButton("OK", delegate { Close(); });
     }

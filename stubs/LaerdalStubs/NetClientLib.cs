@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using NetDataLib;
 using NetRpcLib.Wcf.Client;
@@ -29,7 +28,6 @@ namespace NetClientLib
     private List<Job> oldJobs = new List<Job>();
     private System.Windows.Forms.Timer jobTimer;
     private SapsManikinProxy.OnReconnectDelegate onReconnect;
-    private SynchronizationContext uiContext;
 
     public static NetClientManager sGet()
     {
@@ -105,7 +103,11 @@ namespace NetClientLib
         stopClient();
         if (onReconnect != null)
         {
-          uiContext.Post(delegate { onReconnect(); }, null);
+          // Handed on to the UI thread's message loop, after this check.
+          System.Windows.Forms.Timer handOn = new System.Windows.Forms.Timer();
+          handOn.Interval = 1;
+          handOn.Tick += delegate { handOn.Dispose(); onReconnect(); };
+          handOn.Start();
         }
         return false;
       }
@@ -114,7 +116,6 @@ namespace NetClientLib
     public void SetOnReconnectCallback(SapsManikinProxy.OnReconnectDelegate callback)
     {
       onReconnect = callback;
-      uiContext = SynchronizationContext.Current;
     }
 
     public void stopClient()

@@ -13,6 +13,7 @@ namespace Manikin
     static void Main(string[] args)
     {
       TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
+      listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
       listener.Start();
       Console.WriteLine("Manikin listening on 127.0.0.1:" + args[0] + ", simulation " + args[1]);
       while (true)

@@ -89,6 +89,7 @@ namespace LaerdalUserControls.LoginManagers
         box.Dock = DockStyle.Bottom;
         dialog.Controls.Add(box);
         dialog.Controls.SetChildIndex(box, 1);
+        dialog.ActiveControl = box;
         dialog.addButton("Cancel", delegate { dialog.DialogResult = DialogResult.Cancel; });
         dialog.AcceptButton = dialog.addButton("OK", delegate
         {
