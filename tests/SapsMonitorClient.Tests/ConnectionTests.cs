@@ -78,7 +78,9 @@ namespace SapsMonitorClient.Tests
         using (new Manikin(8, "HR=72"))
         {
           reconnect();
-          click(window("Incorrect Session"), "OK");
+          Form message = window("Incorrect Session");
+          Assert.StartsWith(differs + Environment.NewLine + Environment.NewLine + "The application will not be usable", messageText(message));
+          click(message, "OK");
           Assert.True(program.Ended);
         }
       }

@@ -111,6 +111,12 @@ namespace SapsMonitorClient.Tests
         .Invoke(form, new object[] { Message.Create(form.Handle, msg, IntPtr.Zero, IntPtr.Zero) })));
     }
 
+    // The text of a MessageBox, which Mono draws itself.
+    public static string messageText(Form box)
+    {
+      return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+    }
+
     public static Form window(string text)
     {
       return waitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == text && f.Visible));
@@ -129,7 +135,7 @@ namespace SapsMonitorClient.Tests
 
     public void Dispose()
     {
-      foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).ToArray())
+      foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).Reverse().ToArray())
       {
         form.BeginInvoke((Action)form.Close);
       }
