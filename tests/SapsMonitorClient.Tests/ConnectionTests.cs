@@ -51,6 +51,7 @@ namespace SapsMonitorClient.Tests
         {
           showsValues(monitor(mainForm()), "HR=72");
         }
+        window("Reconnect");
         using (new Manikin(7, "HR=140"))
         {
           reconnect();
@@ -70,6 +71,7 @@ namespace SapsMonitorClient.Tests
         {
           showsValues(monitor(mainForm()), "HR=72");
         }
+        window("Reconnect");
         using (new Manikin(0, "HR=72"))
         {
           reconnect();
