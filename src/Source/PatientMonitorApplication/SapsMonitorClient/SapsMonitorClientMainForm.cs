@@ -111,8 +111,7 @@ namespace SapsClient
         int intBuildNumber = Assembly.GetExecutingAssembly().GetName().Version.Build;
         int intRevisionNumber = Assembly.GetExecutingAssembly().GetName().Version.Revision;
 
-        Assembly codeBase = Assembly.GetExecutingAssembly();
-        FileVersionInfo f = FileVersionInfo.GetVersionInfo(codeBase.Location);
+        FileVersionInfo f = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
         versionString = f.ProductMajorPart + "." + f.ProductMinorPart + " " + GetVersionAndBuildInfoFromFile();
         // Convert build number and revision number to year, week of year and build day:
         // 1/1/2000 is day 1
@@ -128,12 +127,12 @@ namespace SapsClient
       LicenseManager licman = new LicenseManager(false);
       String licenseInfo = licman.GetLicenseInformation();
       String machineId = licman.GetMachineId();
-      AboutDialog AboutDialog = new AboutDialog("Patient Monitor",
+      AboutDialog aboutDialog = new AboutDialog("Patient Monitor",
               "Version: " + versionString,
               machineId,
               licenseInfo,
               dt);
-      AboutDialog.ShowDialog();
+      aboutDialog.ShowDialog();
     }
 
     private void SapsMonitorClientMainForm_Load(object sender, EventArgs e)
@@ -297,7 +296,7 @@ namespace SapsClient
       help.BringToFront();
     }
 
-    private void helpToolStripMenuItem_Click_1(object sender, EventArgs e)
+    private void helpToolStripMenuItem_Click(object sender, EventArgs e)
     {
       ShowHelp();
     }
@@ -326,7 +325,7 @@ namespace SapsClient
             var x = Cursor.Position.X - this.Location.X;
             var y = Cursor.Position.Y - this.Location.Y - exitToolStripMenuItem1.Height;
             Point offset = new Point(x, y);
-          contextMenuStrip1.Show(this, offset);
+            contextMenuStrip1.Show(this, offset);
           }
           else
           {
@@ -554,7 +553,7 @@ namespace SapsClient
       // 
       this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
       resources.ApplyResources(this.helpToolStripMenuItem, "helpToolStripMenuItem");
-      this.helpToolStripMenuItem.Click += new System.EventHandler(this.helpToolStripMenuItem_Click_1);
+      this.helpToolStripMenuItem.Click += new System.EventHandler(this.helpToolStripMenuItem_Click);
       // 
       // connectionPollTimer
       // 
